@@ -137,7 +137,7 @@ namespace trmanage
             try
             {
                 m_CDCPort.WriteLine("\x03");
-                m_CDCPort.ReadExisting();
+                m_CDCPort.DiscardInBuffer();
                 m_CDCPort.WriteLine("REC8:ping");
                 string response = m_CDCPort.ReadLine();
                 switch (response)
@@ -382,7 +382,7 @@ namespace trmanage
                             if (exception_skip-- != 0)
                             {
                                 // Drops the rest of the bad reply before resending.
-                                m_CDCPort.ReadExisting();
+                                m_CDCPort.DiscardInBuffer();
                                 continue;
                             }
                         }
@@ -479,7 +479,7 @@ namespace trmanage
                         {
                             if (exception_skip-- != 0)
                             {
-                                m_CDCPort.ReadExisting();
+                                m_CDCPort.DiscardInBuffer();
                                 continue;
                             }
                         }
@@ -718,7 +718,7 @@ namespace trmanage
                 }
                 catch (Exception)
                 {
-                    m_CDCPort.ReadExisting();
+                    m_CDCPort.DiscardInBuffer();
                     return null;
                 }
             }
@@ -770,6 +770,8 @@ namespace trmanage
             int chunk = this.DownloadChunkSize;
             if (m_DLRemaining < chunk) chunk = m_DLRemaining;
             int skip = 0;
+            // A retried chunk is written again from here, over the part that arrived.
+            long chunkStart = m_DLDestFile.Position;
 
             while (true)
             {
@@ -818,7 +820,8 @@ namespace trmanage
                         {
                             skip++;
 
-                            m_CDCPort.ReadExisting();
+                            m_CDCPort.DiscardInBuffer();
+                            m_DLDestFile.Position = chunkStart;
 
                             SendCmd("frewind " + chunk.ToString());
 
