@@ -1,0 +1,8 @@
+#!/bin/bash
+# Builds trmanage, the stand-ins and the tests, and runs every test under Mono and Xvfb, with the
+# stand-ins on the library path and the pty shim preloaded, so that the simulated recorder's pseudo-terminal opens like a serial port.
+set -e
+cd "$(dirname "$0")"
+make -s -C stubs OUT="$PWD/stubs"
+dotnet build tests/trmanage.Tests -c Release -nologo -v q
+LD_LIBRARY_PATH="$PWD/stubs" LD_PRELOAD="$PWD/stubs/libptyshim.so" xvfb-run -a dotnet test tests/trmanage.Tests -c Release --no-build -nologo "$@"

@@ -1,0 +1,94 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using NAudio.Wave;
+using trmanage;
+using Xunit;
+
+namespace trmanage.Tests
+{
+    /// <summary>
+    /// Playback and format conversion through NAudio and the sound stand-ins of stubs/.
+    /// </summary>
+    public class SoundTests
+    {
+        static string Tone(int rate, int channels, double seconds)
+        {
+            string path = Path.GetTempFileName() + ".wav";
+            using (WaveFileWriter w = new WaveFileWriter(path, new WaveFormat(rate, 16, channels)))
+            {
+                for (int i = 0; i < rate * seconds; i++)
+                    for (int c = 0; c < channels; c++)
+                        w.WriteSample((float)(0.5 * Math.Sin(2 * Math.PI * 440 * i / rate)));
+            }
+            return path;
+        }
+
+        static void WaitFor(Func<bool> done, int ms)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (!done() && sw.ElapsedMilliseconds < ms) Thread.Sleep(50);
+        }
+
+        [Fact]
+        public void RecordingPlaysInRealTimeToItsEnd()
+        {
+            string path = Tone(8000, 1, 1.0);
+            REC8WavePlayer player = new REC8WavePlayer();
+            player.FileName = path;
+            Stopwatch sw = Stopwatch.StartNew();
+            player.Play();
+            Assert.Equal(PlaybackState.Playing, player.PlaybackState);
+            player.Pause();
+            Assert.Equal(PlaybackState.Paused, player.PlaybackState);
+            Thread.Sleep(500);
+            player.Play();
+            WaitFor(() => player.PlaybackState == PlaybackState.Stopped, 5000);
+            Assert.Equal(PlaybackState.Stopped, player.PlaybackState);
+            Assert.InRange(sw.ElapsedMilliseconds, 1000, 3000);
+            player.FileName = null;
+            File.Delete(path);
+        }
+
+        static void AssertConvertsTo8kMono(WaveStream input, double seconds)
+        {
+            string output = Path.GetTempFileName();
+            using (WaveStream converted = new WaveFormatConversionStream(new WaveFormat(8000, 16, 1), input))
+                WaveFileWriter.CreateWaveFile(output, converted);
+            using (WaveFileReader r = new WaveFileReader(output))
+            {
+                Assert.Equal(new WaveFormat(8000, 16, 1), r.WaveFormat);
+                Assert.InRange(r.TotalTime.TotalSeconds, seconds - 0.1, seconds + 0.1);
+                byte[] b = new byte[1600];
+                r.Position = 8000;
+                r.Read(b, 0, b.Length);
+                int peak = 0;
+                for (int i = 0; i < b.Length; i += 2) peak = Math.Max(peak, Math.Abs((short)(b[i] | b[i + 1] << 8)));
+                Assert.InRange(peak, 14000, 18000);
+            }
+            File.Delete(output);
+        }
+
+        [Fact]
+        public void WarningMessageWavIsConvertedTo8kMono()
+        {
+            string path = Tone(44100, 2, 2.0);
+            using (WaveFileReader input = new WaveFileReader(path))
+                AssertConvertsTo8kMono(input, 2.0);
+            File.Delete(path);
+        }
+
+        [Fact]
+        public void WarningMessageMp3IsDecodedAndConverted()
+        {
+            string wav = Tone(44100, 2, 2.0);
+            string mp3 = wav + ".mp3";
+            Process.Start(new ProcessStartInfo("lame", "--quiet " + wav + " " + mp3) { UseShellExecute = false }).WaitForExit();
+            using (Mp3FileReader input = new Mp3FileReader(mp3))
+                AssertConvertsTo8kMono(input, 2.0);
+            File.Delete(wav);
+            File.Delete(mp3);
+        }
+    }
+}
