@@ -1,6 +1,7 @@
 #!/bin/bash
 # Builds trmanage, the stand-ins and the tests, and runs every test under Mono and Xvfb, with the
-# stand-ins on the library path and the pty shim preloaded, so that the simulated recorder's pseudo-terminal opens like a serial port.
+# stand-ins on the library path and the pty shim preloaded, so that the simulated recorder's
+# pseudo-terminal opens like a serial port. Arguments go to dotnet test (--filter ...).
 set -e
 cd "$(dirname "$0")"
 make -s -C stubs OUT="$PWD/stubs"
