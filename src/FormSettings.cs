@@ -1860,7 +1860,6 @@ namespace trmanage
             this.groupBox6.TabIndex = 3;
             this.groupBox6.TabStop = false;
             this.groupBox6.Text = "Доступ";
-            this.groupBox6.Visible = false;
             // 
             // btnPasswords
             // 

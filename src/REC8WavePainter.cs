@@ -77,9 +77,8 @@ namespace trmanage {
 			if (this.maxSamples == 0) {
 				return;
 			}
-			// The list grows until it is longer than maxSamples. After that, slots are overwritten
-			// at insertPos.
-			if (!(this.samples.Count > this.maxSamples)) {
+			// The list grows to maxSamples entries. After that, slots are overwritten at insertPos.
+			if (this.samples.Count < this.maxSamples) {
 				this.samples.Add(maxSample);
 			} else {
 				this.samples[this.insertPos] = maxSample;
