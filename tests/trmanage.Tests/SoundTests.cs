@@ -15,7 +15,7 @@ namespace trmanage.Tests
     {
         static string Tone(int rate, int channels, double seconds)
         {
-            string path = Path.GetTempFileName() + ".wav";
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".wav");
             using (WaveFileWriter w = new WaveFileWriter(path, new WaveFormat(rate, 16, channels)))
             {
                 for (int i = 0; i < rate * seconds; i++)
