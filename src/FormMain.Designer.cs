@@ -716,6 +716,7 @@ namespace trmanage
             this.pageDevice.TabIndex = 0;
             this.pageDevice.Text = "Устройство";
             this.pageDevice.UseVisualStyleBackColor = true;
+            this.pageDevice.VisibleChanged += new System.EventHandler(this.pageLog_VisibleChanged);
             // 
             // pagePC
             // 
@@ -727,6 +728,7 @@ namespace trmanage
             this.pagePC.TabIndex = 1;
             this.pagePC.Text = "Компьютер";
             this.pagePC.UseVisualStyleBackColor = true;
+            this.pagePC.VisibleChanged += new System.EventHandler(this.pageLog_VisibleChanged);
             // 
             // lvLogPC
             // 
@@ -803,6 +805,7 @@ namespace trmanage
             this.pageSD.TabIndex = 2;
             this.pageSD.Text = "SD карта";
             this.pageSD.UseVisualStyleBackColor = true;
+            this.pageSD.VisibleChanged += new System.EventHandler(this.pageLog_VisibleChanged);
             // 
             // lvLogSD
             // 

@@ -413,6 +413,12 @@ namespace trmanage
                     if (i >= lvState.Items.Count) lvState.Items.Add(item);
                 }
             }
+            // Mono's TabControl keeps SelectedIndex through TabPages.Remove and Insert without
+            // showing the page that then stands at it, so the selected page is shown here.
+            foreach (TabPage page in tabLog.TabPages)
+            {
+                if (page == tabLog.SelectedTab) page.Show(); else page.Hide();
+            }
         }
 
         /// <summary>
@@ -956,6 +962,21 @@ namespace trmanage
             tsSave.Enabled = tsLoad.Enabled;
             menuLoad.Enabled = tsLoad.Enabled;
             menuSave.Enabled = tsSave.Enabled;
+        }
+
+        /// <summary>
+        /// Under Mono a list that is resized or refilled while its page is hidden shows no column
+        /// headers until it is laid out again, which EndUpdate does when the page shows. A page
+        /// being taken out of tabLog reports a change too, while tabLog is still updating its
+        /// selection; it is left alone.
+        /// </summary>
+        private void pageLog_VisibleChanged(object sender, EventArgs e)
+        {
+            TabPage page = (TabPage)sender;
+            if (!page.Visible || page.Parent == null) return;
+            ListView list = (ListView)page.Controls[0];
+            list.BeginUpdate();
+            list.EndUpdate();
         }
 
         /// <summary>

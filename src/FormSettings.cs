@@ -2138,6 +2138,7 @@ namespace trmanage
             this.wavePlayer1.Size = new System.Drawing.Size(676, 124);
             this.wavePlayer1.TabIndex = 17;
             this.wavePlayer1.TabStop = false;
+            this.wavePlayer1.PlaybackStopped += new System.EventHandler(this.btnStop_Click);
             // 
             // FormSettings
             // 
@@ -2283,9 +2284,14 @@ namespace trmanage
 			}
 		}
 
+		/// <summary>
+		/// Also wired to wavePlayer1.PlaybackStopped: when a message plays to its end, the state is
+		/// already Stopped and only the buttons are reset.
+		/// </summary>
 		private void btnStop_Click(object sender, EventArgs e)
 		{
 			switch (wavePlayer1.PlaybackState) {
+				case NAudio.Wave.PlaybackState.Stopped:
 				case NAudio.Wave.PlaybackState.Playing:
 				case NAudio.Wave.PlaybackState.Paused:
 					this.wavePlayer1.Stop();
@@ -2323,8 +2329,9 @@ namespace trmanage
 
 		private void FormSettings_FormClosed(object sender, FormClosedEventArgs e)
 		{
-			// Stops playback so audio does not continue after the dialog is gone.
-			if (wavePlayer1.PlaybackState != NAudio.Wave.PlaybackState.Stopped) wavePlayer1.Stop();
+			// Stops playback so audio does not continue after the dialog is gone, and resets the
+			// buttons so the next opening can play again.
+			btnStop_Click(sender, e);
 		}
 
 		private void cbAuxCont_SelectedIndexChanged(object sender, EventArgs e)

@@ -35,6 +35,11 @@ namespace trmanage
             }
         }
 
+        /// <summary>
+        /// Raised when playback ends by itself, at the end of the file, and not on Stop.
+        /// </summary>
+        public event EventHandler PlaybackStopped;
+
         [Browsable(false)]
         public PlaybackState PlaybackState
         {
@@ -97,6 +102,7 @@ namespace trmanage
         private void waveOut_PlaybackStopped(object sender, StoppedEventArgs e)
         {
             Close();
+            if (PlaybackStopped != null) PlaybackStopped(this, EventArgs.Empty);
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
+using System.Windows.Forms;
 using NAudio.Wave;
 using trmanage;
 using Xunit;
@@ -48,6 +49,29 @@ namespace trmanage.Tests
             Assert.Equal(PlaybackState.Stopped, player.PlaybackState);
             Assert.InRange(sw.ElapsedMilliseconds, 1000, 3000);
             player.FileName = null;
+            File.Delete(path);
+        }
+
+        /// <summary>
+        /// The settings dialog's message player: once the message has played to its end, Play is
+        /// offered again and Stop is not.
+        /// </summary>
+        [Fact]
+        public void WarningMessageCanBePlayedAgainAfterItEnds()
+        {
+            string path = Tone(8000, 1, 0.3);
+            using (FormSettings form = new FormSettings())
+            {
+                form.Show();
+                form.cbWarning.SelectedIndex = 2;
+                form.wavePlayer1.FileName = path;
+                form.btnPlay.PerformClick();
+                Assert.False(form.btnPlay.Enabled);
+                WaitFor(() => { Application.DoEvents(); return form.btnPlay.Enabled; }, 3000);
+                Assert.True(form.btnPlay.Enabled);
+                Assert.False(form.btnStop.Enabled);
+                Assert.Equal(PlaybackState.Stopped, form.wavePlayer1.PlaybackState);
+            }
             File.Delete(path);
         }
 
