@@ -1,8 +1,8 @@
 /* Stand-in for Windows' audio compression manager (msacm32.dll acm* calls), loaded by NAudio under
  * Mono through NAudio.dll.config. It does the conversions NAudio asks of it: PCM or IEEE float to
- * PCM with another rate (linear interpolation), channel count or sample size, and MP3 to PCM,
- * handed to Debian's libmpg123. The START flag (first call, after a seek) resets decoder and
- * resampler. */
+ * PCM with another rate (linear interpolation), channel count or sample size; MP3 to PCM, handed
+ * to Debian's libmpg123; and G.711 A-law and IMA ADPCM recordings decoded to 16-bit PCM. The START
+ * flag (first call, after a seek) resets decoder and resampler. */
 #include <mpg123.h>
 #include <stdint.h>
 #include <stdlib.h>
@@ -20,6 +20,8 @@
 #define ACMSTREAMHEADER_STATUSF_PREPARED 0x20000
 #define TAG_PCM 1
 #define TAG_FLOAT 3
+#define TAG_ALAW 6
+#define TAG_IMA 0x11
 #define TAG_MP3 0x55
 #define PENDING_MAX 65536
 
@@ -61,12 +63,19 @@ static int pcm_like(const WAVEFORMATEX *f)
            (f->wFormatTag == TAG_FLOAT && f->wBitsPerSample == 32);
 }
 
+/* Formats that are only decoded, to 16-bit PCM of the same rate and channels. */
+static int decoded(const WAVEFORMATEX *f)
+{
+    return f->wFormatTag == TAG_MP3 || f->wFormatTag == TAG_ALAW ||
+           (f->wFormatTag == TAG_IMA && f->nBlockAlign > 4 * f->nChannels);
+}
+
 static int supported(const WAVEFORMATEX *src, const WAVEFORMATEX *dst)
 {
     if (dst->wFormatTag != TAG_PCM || (dst->wBitsPerSample != 8 && dst->wBitsPerSample != 16) ||
         dst->nChannels < 1 || dst->nChannels > 8 || src->nChannels < 1 || src->nChannels > 8)
         return 0;
-    if (src->wFormatTag == TAG_MP3)
+    if (decoded(src))
         return dst->nSamplesPerSec == src->nSamplesPerSec && dst->nChannels == src->nChannels &&
                dst->wBitsPerSample == 16;
     return pcm_like(src) && src->nSamplesPerSec > 0 && dst->nSamplesPerSec > 0;
@@ -77,7 +86,7 @@ int acmFormatSuggest(void *driver, const WAVEFORMATEX *src, WAVEFORMATEX *dst, u
     (void)driver; (void)flags;
     if (!src || !dst || size < sizeof(WAVEFORMATEX))
         return MMSYSERR_INVALPARAM;
-    if (src->wFormatTag != TAG_MP3 && !pcm_like(src))
+    if (!decoded(src) && !pcm_like(src))
         return ACMERR_NOTPOSSIBLE;
     dst->wFormatTag = TAG_PCM;
     dst->nChannels = src->nChannels;
@@ -143,11 +152,26 @@ int acmStreamClose(Stream *s, uint32_t flags)
     return MMSYSERR_NOERROR;
 }
 
+/* A block holds each channel's first sample and step index, then 4-bit codes. */
+static uint32_t ima_samples_per_block(const WAVEFORMATEX *f)
+{
+    return (f->nBlockAlign - 4 * f->nChannels) * 2 / f->nChannels + 1;
+}
+
 /* Sizes are overestimated: NAudio sizes its buffers once from the answer. */
 int acmStreamSize(Stream *s, uint32_t in, uint32_t *out, uint32_t flags)
 {
     if (!s || !out)
         return MMSYSERR_INVALPARAM;
+    if (s->src.wFormatTag == TAG_ALAW) {
+        *out = (flags & ACM_STREAMSIZEF_DESTINATION) ? in / 2 : in * 2;
+        return MMSYSERR_NOERROR;
+    }
+    if (s->src.wFormatTag == TAG_IMA) {
+        uint32_t block = s->src.nBlockAlign, pcm = ima_samples_per_block(&s->src) * s->dst.nBlockAlign;
+        *out = (flags & ACM_STREAMSIZEF_DESTINATION) ? in / pcm * block : (in + block - 1) / block * pcm;
+        return MMSYSERR_NOERROR;
+    }
     if (s->src.wFormatTag == TAG_MP3) {
         /* A frame holds at most 1152 samples; room for a few frames decoded at once. */
         *out = (flags & ACM_STREAMSIZEF_DESTINATION) ? in : 4 * 1152 * s->dst.nBlockAlign;
@@ -281,6 +305,71 @@ static void convert_mp3(Stream *s, ACMSTREAMHEADER *h)
     h->cbDstLengthUsed = n;
 }
 
+/* G.711 A-law: every other bit inverted, then the sign, a 3-bit segment that sets the shift and 4
+ * bits of mantissa, expanded to the middle of its step. */
+static int16_t alaw(uint8_t a)
+{
+    a ^= 0x55;
+    int seg = (a >> 4) & 7, t = ((a & 15) << 4) + (seg == 0 ? 8 : 0x108);
+    if (seg > 1)
+        t <<= seg - 1;
+    return (int16_t)(a & 0x80 ? t : -t);
+}
+
+static void convert_alaw(ACMSTREAMHEADER *h)
+{
+    uint32_t n = h->cbSrcLength < h->cbDstLength / 2 ? h->cbSrcLength : h->cbDstLength / 2;
+    for (uint32_t i = 0; i < n; i++) {
+        int16_t v = alaw(h->pbSrc[i]);
+        memcpy(h->pbDst + 2 * i, &v, 2);
+    }
+    h->cbSrcLengthUsed = n;
+    h->cbDstLengthUsed = 2 * n;
+}
+
+static const int16_t ima_step[89] = {
+    7, 8, 9, 10, 11, 12, 13, 14, 16, 17, 19, 21, 23, 25, 28, 31, 34, 37, 41, 45, 50, 55, 60, 66, 73, 80,
+    88, 97, 107, 118, 130, 143, 157, 173, 190, 209, 230, 253, 279, 307, 337, 371, 408, 449, 494, 544,
+    598, 658, 724, 796, 876, 963, 1060, 1166, 1282, 1411, 1552, 1707, 1878, 2066, 2272, 2499, 2749,
+    3024, 3327, 3660, 4026, 4428, 4871, 5358, 5894, 6484, 7132, 7845, 8630, 9493, 10442, 11487, 12635,
+    13899, 15289, 16818, 18500, 20350, 22385, 24623, 27086, 29794, 32767 };
+static const int ima_index[8] = { -1, -1, -1, -1, 2, 4, 6, 8 };
+
+/* Whole blocks only. After the headers, 4-byte groups of 8 codes, low nibble first, take turns by
+ * channel; each code moves the channel's predictor by a step that its index chooses. */
+static void convert_ima(Stream *s, ACMSTREAMHEADER *h)
+{
+    uint32_t ch = s->src.nChannels, spb = ima_samples_per_block(&s->src), frame = s->dst.nBlockAlign;
+    uint32_t blocks = h->cbSrcLength / s->src.nBlockAlign;
+    if (blocks > h->cbDstLength / (spb * frame))
+        blocks = h->cbDstLength / (spb * frame);
+    for (uint32_t b = 0; b < blocks; b++) {
+        const uint8_t *p = h->pbSrc + b * s->src.nBlockAlign;
+        uint8_t *out = h->pbDst + b * spb * frame;
+        for (uint32_t c = 0; c < ch; c++) {
+            int pred = (int16_t)(p[4 * c] | p[4 * c + 1] << 8), index = p[4 * c + 2] > 88 ? 88 : p[4 * c + 2];
+            for (uint32_t i = 0; i < spb; i++) {
+                if (i > 0) {
+                    uint32_t k = i - 1;
+                    int code = p[4 * ch * (1 + k / 8) + 4 * c + k % 8 / 2] >> (k % 2 * 4) & 15;
+                    int step = ima_step[index], delta = step >> 3;
+                    if (code & 4) delta += step;
+                    if (code & 2) delta += step >> 1;
+                    if (code & 1) delta += step >> 2;
+                    pred += code & 8 ? -delta : delta;
+                    pred = pred > 32767 ? 32767 : (pred < -32768 ? -32768 : pred);
+                    index += ima_index[code & 7];
+                    index = index > 88 ? 88 : (index < 0 ? 0 : index);
+                }
+                int16_t v = (int16_t)pred;
+                memcpy(out + i * frame + 2 * c, &v, 2);
+            }
+        }
+    }
+    h->cbSrcLengthUsed = blocks * s->src.nBlockAlign;
+    h->cbDstLengthUsed = blocks * spb * frame;
+}
+
 int acmStreamConvert(Stream *s, ACMSTREAMHEADER *h, uint32_t flags)
 {
     if (!s || !h)
@@ -292,6 +381,10 @@ int acmStreamConvert(Stream *s, ACMSTREAMHEADER *h, uint32_t flags)
     }
     if (s->mp3)
         convert_mp3(s, h);
+    else if (s->src.wFormatTag == TAG_ALAW)
+        convert_alaw(h);
+    else if (s->src.wFormatTag == TAG_IMA)
+        convert_ima(s, h);
     else
         convert_pcm(s, h);
     h->fdwStatus |= ACMSTREAMHEADER_STATUSF_DONE;

@@ -3,6 +3,8 @@
 // its standard input and output (start-recorder.sh binds them to a pseudo-terminal linked as
 // /dev/ttyACM0) and keeps real state in a card folder: RECORDER/LOG.HTM, the recordings,
 // WARNING.WAV, and SETTINGS.TXT with the settings, passwords, serial number and clock offset.
+// Recordings are written in the format that "audio" sets when the call starts: 16-bit PCM, G.711
+// A-law or IMA ADPCM, 8000 Hz mono.
 // Calls are started and ended by lines written to the control file (see Usage).
 using System;
 using System.Collections.Generic;
@@ -21,6 +23,7 @@ namespace RecorderSim
         public DateTime start;
         public string digits = "";
         public string path = "";
+        public int audio;
     }
 
     class Recorder
@@ -31,6 +34,12 @@ namespace RecorderSim
         static readonly string[] NumericKeys = { "agc", "audio", "callerid", "warning", "auxagc", "auxaudio", "auxcont", "auxsize", "auxpause",
             "micagc", "micaudio", "miccont", "micsize", "micpause", "linegainin", "auxgainin", "micgainin", "auxthr", "micthr", "ipstatic" };
         static readonly string[] IPKeys = { "ipaddr", "netmask", "gw" };
+        const int ImaBlock = 256, ImaSamplesPerBlock = (ImaBlock - 4) * 2 + 1;
+        static readonly int[] ImaIndex = { -1, -1, -1, -1, 2, 4, 6, 8 };
+        static readonly int[] ImaStep = { 7, 8, 9, 10, 11, 12, 13, 14, 16, 17, 19, 21, 23, 25, 28, 31, 34, 37, 41, 45, 50, 55, 60, 66,
+            73, 80, 88, 97, 107, 118, 130, 143, 157, 173, 190, 209, 230, 253, 279, 307, 337, 371, 408, 449, 494, 544, 598, 658, 724, 796,
+            876, 963, 1060, 1166, 1282, 1411, 1552, 1707, 1878, 2066, 2272, 2499, 2749, 3024, 3327, 3660, 4026, 4428, 4871, 5358, 5894,
+            6484, 7132, 7845, 8630, 9493, 10442, 11487, 12635, 13899, 15289, 16818, 18500, 20350, 22385, 24623, 27086, 29794, 32767 };
 
         readonly Encoding enc = Encoding.GetEncoding(1251);
         readonly Stream input = Console.OpenStandardInput();
@@ -429,6 +438,52 @@ namespace RecorderSim
             return s;
         }
 
+        /// <summary>
+        /// G.711 A-law: the sign, a 3-bit segment and 4 bits of the 12-bit magnitude, with every
+        /// other bit inverted.
+        /// </summary>
+        static byte ALaw(short v)
+        {
+            int m = (v >= 0 ? v : -v - 1) >> 3, seg = 0;
+            while (seg < 7 && m >= 32 << seg) seg++;
+            return (byte)(((seg << 4) | (m >> Math.Max(seg, 1)) & 15) ^ (v >= 0 ? 0xD5 : 0x55));
+        }
+
+        /// <summary>
+        /// IMA ADPCM in mono blocks: the block's first sample and step index, then a 4-bit code a
+        /// sample, low nibble first. The encoder follows the decoder's predictor, so errors do not
+        /// add up; the last block is filled up with silence.
+        /// </summary>
+        static byte[] Ima(short[] s)
+        {
+            int blocks = (s.Length + ImaSamplesPerBlock - 1) / ImaSamplesPerBlock, index = 0;
+            byte[] b = new byte[blocks * ImaBlock];
+            for (int k = 0; k < blocks; k++)
+            {
+                int o = k * ImaBlock, first = k * ImaSamplesPerBlock, pred = s[first];
+                b[o] = (byte)pred;
+                b[o + 1] = (byte)(pred >> 8);
+                b[o + 2] = (byte)index;
+                for (int i = 1; i < ImaSamplesPerBlock; i++)
+                {
+                    int step = ImaStep[index], diff = (first + i < s.Length ? s[first + i] : 0) - pred;
+                    int code = diff < 0 ? 8 : 0, delta = step >> 3;
+                    diff = Math.Abs(diff);
+                    for (int bit = 4; bit > 0; bit >>= 1, step >>= 1)
+                    {
+                        if (diff < step) continue;
+                        code |= bit;
+                        diff -= step;
+                        delta += step;
+                    }
+                    pred = Math.Max(-32768, Math.Min(32767, code >= 8 ? pred - delta : pred + delta));
+                    index = Math.Max(0, Math.Min(88, index + ImaIndex[code & 7]));
+                    b[o + 4 + (i - 1) / 2] |= (byte)(code << (i - 1) % 2 * 4);
+                }
+            }
+            return b;
+        }
+
         void WatchControl()
         {
             while (true)
@@ -469,6 +524,7 @@ namespace RecorderSim
                     l.state = c.Length > 2 && c[2] == "out" ? 4 : 3;
                     l.start = Now;
                     l.digits = c.Length > 3 ? c[3] : "";
+                    l.audio = int.Parse(set["audio"]);
                     l.path = sdState == 3 ? string.Format("RECORDER/line{0}/{1:yyMMdd_HHmmss}.wav", n, l.start) : "";
                     break;
                 case "end":
@@ -488,12 +544,21 @@ namespace RecorderSim
             string full = Path.Combine(card, l.path);
             Directory.CreateDirectory(Path.GetDirectoryName(full));
             short[] s = Samples(n, seconds * 8000, 0);
+            byte[] data = l.audio == 1 ? s.Select(ALaw).ToArray() : (l.audio == 2 ? Ima(s) : s.SelectMany(BitConverter.GetBytes).ToArray());
+            // The format tag, bytes a second, block size and bits of PCM, A-law and IMA ADPCM; the
+            // compressed ones carry the extra fmt size (IMA: samples a block) and a fact chunk.
+            int[] tag = { 1, 6, 0x11 }, rate = { 16000, 8000, 8000 * ImaBlock / ImaSamplesPerBlock }, align = { 2, 1, ImaBlock }, bits = { 16, 8, 4 };
             using (BinaryWriter w = new BinaryWriter(File.Create(full)))
             {
-                w.Write(Encoding.ASCII.GetBytes("RIFF")); w.Write(36 + s.Length * 2); w.Write(Encoding.ASCII.GetBytes("WAVEfmt "));
-                w.Write(16); w.Write((short)1); w.Write((short)1); w.Write(8000); w.Write(16000); w.Write((short)2); w.Write((short)16);
-                w.Write(Encoding.ASCII.GetBytes("data")); w.Write(s.Length * 2);
-                foreach (short v in s) w.Write(v);
+                w.Write(Encoding.ASCII.GetBytes("RIFF")); w.Write(0); w.Write(Encoding.ASCII.GetBytes("WAVEfmt "));
+                w.Write(l.audio == 0 ? 16 : (l.audio == 1 ? 18 : 20)); w.Write((short)tag[l.audio]); w.Write((short)1); w.Write(8000);
+                w.Write(rate[l.audio]); w.Write((short)align[l.audio]); w.Write((short)bits[l.audio]);
+                if (l.audio == 1) w.Write((short)0);
+                if (l.audio == 2) { w.Write((short)2); w.Write((short)ImaSamplesPerBlock); }
+                if (l.audio != 0) { w.Write(Encoding.ASCII.GetBytes("fact")); w.Write(4); w.Write(s.Length); }
+                w.Write(Encoding.ASCII.GetBytes("data")); w.Write(data.Length); w.Write(data);
+                w.Seek(4, SeekOrigin.Begin);
+                w.Write((int)w.BaseStream.Length - 8);
             }
             int size = (int)new FileInfo(full).Length;
             // The log table takes no spaces in the line cell.

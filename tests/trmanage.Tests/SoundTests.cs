@@ -10,8 +10,10 @@ using Xunit;
 namespace trmanage.Tests
 {
     /// <summary>
-    /// Playback and format conversion through NAudio and the sound stand-ins of stubs/.
+    /// Playback and format conversion through NAudio and the sound stand-ins of stubs/. Recordings
+    /// come from the simulated recorder on /dev/ttyACM0, so these run with the device tests.
     /// </summary>
+    [Collection("port")]
     public class SoundTests
     {
         static string Tone(int rate, int channels, double seconds)
@@ -32,24 +34,43 @@ namespace trmanage.Tests
             while (!done() && sw.ElapsedMilliseconds < ms) Thread.Sleep(50);
         }
 
+        /// <summary>
+        /// A one-second call recorded by the simulator in each format the device settings offer
+        /// plays through the player, paused for half a second, to its end in real time.
+        /// </summary>
         [Fact]
-        public void RecordingPlaysInRealTimeToItsEnd()
+        public void RecordingInEachFormatPlaysInRealTimeToItsEnd()
         {
-            string path = Tone(8000, 1, 1.0);
-            REC8WavePlayer player = new REC8WavePlayer();
-            player.FileName = path;
-            Stopwatch sw = Stopwatch.StartNew();
-            player.Play();
-            Assert.Equal(PlaybackState.Playing, player.PlaybackState);
-            player.Pause();
-            Assert.Equal(PlaybackState.Paused, player.PlaybackState);
-            Thread.Sleep(500);
-            player.Play();
-            WaitFor(() => player.PlaybackState == PlaybackState.Stopped, 5000);
-            Assert.Equal(PlaybackState.Stopped, player.PlaybackState);
-            Assert.InRange(sw.ElapsedMilliseconds, 1000, 3000);
-            player.FileName = null;
-            File.Delete(path);
+            using (Simulator sim = Simulator.Start())
+            {
+                REC8CDCInterface cdc = sim.Connect();
+                REC8Settings settings = cdc.GetSettings();
+                WaveFormatEncoding[] encodings = { WaveFormatEncoding.Pcm, WaveFormatEncoding.ALaw, WaveFormatEncoding.ImaAdpcm };
+                foreach (REC8AudioSetting audio in new[] { REC8AudioSetting.WavPCM, REC8AudioSetting.WavAlaw, REC8AudioSetting.WavIMA })
+                {
+                    settings.audio = audio;
+                    Assert.True(cdc.ChangeSettings(settings));
+                    sim.Control("call 1 in 1");
+                    Thread.Sleep(1100);
+                    sim.Control("end 1");
+                    string path = Path.Combine(sim.Card, "RECORDER", cdc.GetAndClearHistory()[0].path);
+                    using (WaveFileReader r = new WaveFileReader(path))
+                        Assert.Equal(encodings[(int)audio], r.WaveFormat.Encoding);
+                    REC8WavePlayer player = new REC8WavePlayer();
+                    player.FileName = path;
+                    Stopwatch sw = Stopwatch.StartNew();
+                    player.Play();
+                    Assert.Equal(PlaybackState.Playing, player.PlaybackState);
+                    player.Pause();
+                    Assert.Equal(PlaybackState.Paused, player.PlaybackState);
+                    Thread.Sleep(500);
+                    player.Play();
+                    WaitFor(() => player.PlaybackState == PlaybackState.Stopped, 5000);
+                    Assert.Equal(PlaybackState.Stopped, player.PlaybackState);
+                    Assert.InRange(sw.ElapsedMilliseconds, 1300, 2100);
+                    player.FileName = null;
+                }
+            }
         }
 
         /// <summary>
