@@ -428,6 +428,9 @@ namespace trmanage
         /// </summary>
         private bool DownloadFile(string SrcPath, string DestPath, bool quiet)
         {
+            // Polling is paused while bgwDownload talks to cdc, and resumes as it was.
+            bool polling = timer1.Enabled;
+            timer1.Enabled = false;
             try
             {
                 if (cdc.StartDownload(SrcPath, DestPath))
@@ -461,6 +464,10 @@ namespace trmanage
                 cdc.Disconnect();
                 MessageBox.Show(e.Message);
                 return false;
+            }
+            finally
+            {
+                timer1.Enabled = polling;
             }
         }
 
@@ -528,6 +535,8 @@ namespace trmanage
         /// </summary>
         private bool UploadFile(string SrcPath, string DestPath)
         {
+            bool polling = timer1.Enabled;
+            timer1.Enabled = false;
             try
             {
                 if (cdc.StartUpload(SrcPath, DestPath))
@@ -553,6 +562,10 @@ namespace trmanage
                 cdc.Disconnect();
                 MessageBox.Show(e.Message);
                 return false;
+            }
+            finally
+            {
+                timer1.Enabled = polling;
             }
         }
 
@@ -1211,25 +1224,28 @@ namespace trmanage
                             {
                                 inputStream = new WaveFileReader(OpenPath);
                             }
-                            // Anything other than 8000 Hz, 16-bit, mono PCM is converted to that
-                            // format first; a matching file is uploaded as is.
-                            if (!(inputStream.WaveFormat.Encoding == WaveFormatEncoding.Pcm && 
-                                inputStream.WaveFormat.SampleRate == 8000 && 
-                                inputStream.WaveFormat.BitsPerSample == 16 && 
-                                inputStream.WaveFormat.Channels == 1))
+                            // The reader is released even when the conversion throws.
+                            using (inputStream)
                             {
-                                UploadPath = TempPath + "WARNING.WAV";
-                                WaveFormat format = new WaveFormat(8000, 16, 1);
-                                using (WaveStream FormatStream = new WaveFormatConversionStream(format, inputStream))
+                                // Anything other than 8000 Hz, 16-bit, mono PCM is converted to that
+                                // format first; a matching file is uploaded as is.
+                                if (!(inputStream.WaveFormat.Encoding == WaveFormatEncoding.Pcm && 
+                                    inputStream.WaveFormat.SampleRate == 8000 && 
+                                    inputStream.WaveFormat.BitsPerSample == 16 && 
+                                    inputStream.WaveFormat.Channels == 1))
                                 {
-                                    WaveFileWriter.CreateWaveFile(UploadPath, FormatStream);
+                                    UploadPath = TempPath + "WARNING.WAV";
+                                    WaveFormat format = new WaveFormat(8000, 16, 1);
+                                    using (WaveStream FormatStream = new WaveFormatConversionStream(format, inputStream))
+                                    {
+                                        WaveFileWriter.CreateWaveFile(UploadPath, FormatStream);
+                                    }
+                                }
+                                else
+                                {
+                                    UploadPath = OpenPath;
                                 }
                             }
-                            else
-                            {
-                                UploadPath = OpenPath;
-                            }
-                            inputStream.Dispose();
                             if (File.Exists(UploadPath))
                             {
                                 UploadFile(UploadPath, "RECORDER/WARNING.WAV");
@@ -1242,7 +1258,8 @@ namespace trmanage
             {
                 cdc.Disconnect();
                 MessageBox.Show(e2.Message);
-                formSettings.Close();
+                // Hidden, not closed: Close disposes the form, which every later opening reuses.
+                formSettings.Hide();
             }
             // Pages were removed above depending on access. The full set is rebuilt in a fixed
             // order so the next opening starts complete.
@@ -1708,6 +1725,9 @@ namespace trmanage
         {
             if (SyncInProgress) return;
             SyncInProgress = true;
+            // Polling is paused while bgwSync talks to cdc, and resumes as it was.
+            bool polling = timer1.Enabled;
+            timer1.Enabled = false;
             string title = formProgress.Text;
             formProgress.Text = "Синхронизация данных с устройством";
             formProgress.AuxEnabled = true;
@@ -1726,6 +1746,7 @@ namespace trmanage
             logPC.Sort(REC8LogCompareMethod.ByStart, false);
             StorePCLog();
             lvLogPC.VirtualListSize = logPC.Count;
+            timer1.Enabled = polling;
             SyncInProgress = false;
         }
 
@@ -1744,7 +1765,7 @@ namespace trmanage
             {
                 REC8LogEntry entry = source[i];
                 // Only entries that logPC.Add accepts have their files fetched; a rejected entry
-                // is skipped.
+                // is skipped. An entry whose file is not fetched in full is removed again.
                 if (logPC.Add(entry))
                 {
                     //Скачиваем или копируем файл
@@ -1781,6 +1802,7 @@ namespace trmanage
                                             Thread.Sleep(0);
                                             if (bgwSync.CancellationPending)
                                             {
+                                                logPC.Remove(entry);
                                                 e.Cancel = true;
                                                 return;
                                             }
@@ -1794,11 +1816,12 @@ namespace trmanage
                                         }
                                     }
                                 }
+                                else logPC.Remove(entry);
                             }
                             else
                             {
                                 // A file the device cannot start sending is skipped without a
-                                // message.
+                                // message and left out of logPC, so a later sync asks again.
                                 if (cdc.StartDownload("RECORDER/" + entry.path,
                                     Properties.Settings.Default.PCFolder + "\\" + entry.path))
                                 {
@@ -1810,6 +1833,7 @@ namespace trmanage
                                         if (bgwSync.CancellationPending)
                                         {
                                             cdc.AbortDownload();
+                                            logPC.Remove(entry);
                                             e.Cancel = true;
                                             return;
                                         }
@@ -1822,11 +1846,13 @@ namespace trmanage
                                     }
                                     while (!done);
                                 }
+                                else logPC.Remove(entry);
                             }
                         }
                     }
                     catch (Exception e2)
                     {
+                        logPC.Remove(entry);
                         cdc.Disconnect();
                         MessageBox.Show(e2.Message);
                         e.Cancel = false;
@@ -1887,6 +1913,9 @@ namespace trmanage
                 formSDDriveSelect.lvDrives.SmallImageList.ImageSize = sml.Size;
                 formSDDriveSelect.lvDrives.LargeImageList.Images.Add(lrg);
                 formSDDriveSelect.lvDrives.LargeImageList.ImageSize = lrg.Size;
+                // The image lists keep their own copies of the shell's icons.
+                Win32.DestroyIcon(shinfo_sml.hIcon);
+                Win32.DestroyIcon(shinfo_lrg.hIcon);
                 string name;
                 // Reading the label can throw; the drive name is used then.
                 try

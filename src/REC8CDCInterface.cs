@@ -288,6 +288,7 @@ namespace trmanage
 
                         Regex time = new Regex(@"^\s*time\s*=\s*(?<day>\d{2})\.(?<month>\d{2})\.(?<year>\d{4})\s+(?<hour>\d{2}):(?<minute>\d{2}):(?<second>\d{2})\s*");
                         Match rtc_tm = time.Match(m_CDCPort.ReadLine());
+                        if (!rtc_tm.Success) throw new REC8CDCBadInputException();
                         int day = Convert.ToInt32(rtc_tm.Groups["day"].Value);
                         int month = Convert.ToInt32(rtc_tm.Groups["month"].Value);
                         int year = Convert.ToInt32(rtc_tm.Groups["year"].Value);
@@ -823,16 +824,28 @@ namespace trmanage
                             m_CDCPort.DiscardInBuffer();
                             m_DLDestFile.Position = chunkStart;
 
-                            SendCmd("frewind " + chunk.ToString());
-
-                            string response = m_CDCPort.ReadLine();
-                            switch (response)
+                            try
                             {
-                                case "OK":
-                                    break;
+                                SendCmd("frewind " + chunk.ToString());
 
-                                default:
-                                    throw new REC8CDCBadInputException();
+                                string response = m_CDCPort.ReadLine();
+                                switch (response)
+                                {
+                                    case "OK":
+                                        break;
+
+                                    default:
+                                        throw new REC8CDCBadInputException();
+                                }
+                            }
+                            catch (Exception e3)
+                            {
+                                // A failed rewind ends the download like the errors below.
+                                string p = m_DLDestFile.Name;
+                                m_DLDestFile.Close(); m_DLDestFile = null;
+                                File.Delete(p);
+
+                                HandleException(e3);
                             }
                         }
                         else

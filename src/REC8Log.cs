@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.IO;
@@ -269,6 +270,10 @@ namespace trmanage
             else
                 return false;
         }
+        public bool Remove(REC8LogEntry entry)
+        {
+            return entries.Remove(entry);
+        }
         /// <summary>
         /// Unlike Add, this makes no duplicate check.
         /// </summary>
@@ -311,9 +316,9 @@ namespace trmanage
 @"<TD>\s*(?<day>\d{2})\.(?<month>\d{2})\.(?<year>\d{2,4})\s+(?<hour>\d{2}):(?<minute>\d{2}):(?<second>\d{2})\s*</TD>\s*" +
 @"(?:<TD>\s*(?<lhour>\d{2}):(?<lminute>\d{2}):(?<lsecond>\d{2})\s*</TD>\s*" +
 @"<TD>\s*(?<digits>[\d\*#ABCD\?]*)\s*</TD>\s*" +
-@"<TD>\s*<A\s+HREF\s*=\s*(?:""(?<path>[^""]*)""|(?<path>[\S-[>]]+))\s*>\s*(?<name>[\S-[<]]+)\s*</A>\s*</TD>\s*" +
+@"<TD>\s*<A\s+HREF\s*=\s*(?:""(?<path>[^""]*)""|(?<path>[\S-[>]]+))\s*>\s*(?<name>[\S-[<]]*)\s*</A>\s*</TD>\s*" +
 @"<TD>\s*(?<size>\d+)\s*</TD>\s*</TR>|" +
-@"<TD>\s*</TD>\s*<TD>\s*(?<digits>[\d\*#\?]*)\s*</TD>\s*<TD>\s*</TD>\s*<TD>\s*</TD>\s*</TR>)"
+@"<TD>\s*</TD>\s*<TD>\s*(?<digits>[\d\*#ABCD\?]*)\s*</TD>\s*<TD>\s*</TD>\s*<TD>\s*</TD>\s*</TR>)"
                 , RegexOptions.IgnoreCase);
             Match m = r.Match(s);
             entries.Clear();
@@ -327,8 +332,9 @@ namespace trmanage
                 entry.incoming = m.Groups["direction"].Value == "Вх";
                 int day = Convert.ToInt32(m.Groups["day"].Value);
                 int month = Convert.ToInt32(m.Groups["month"].Value);
-                // A two-digit year is used as it stands: "05" gives year 5, not 2005.
+                // A two-digit year is taken as the calendar does: "05" gives 2005.
                 int year = Convert.ToInt32(m.Groups["year"].Value);
+                if (m.Groups["year"].Length == 2) year = CultureInfo.InvariantCulture.Calendar.ToFourDigitYear(year);
                 int hours = Convert.ToInt32(m.Groups["hour"].Value);
                 int minutes = Convert.ToInt32(m.Groups["minute"].Value);
                 int seconds = Convert.ToInt32(m.Groups["second"].Value);

@@ -15,14 +15,17 @@ namespace trmanage {
 		private List<float> samples = new List<float>(1000);
 		private int maxSamples;
 		private int insertPos;
-        private float yellowZoneMinDb;
-        private float redZoneMinDb;
+        private float yellowZoneMinDb = -6f;
+        private float redZoneMinDb = -3f;
 
 		#region Component Designer generated code
 
         protected override void Dispose(bool disposing) {
         	if (disposing && (components != null)) {
         		components.Dispose();
+        	}
+        	if (disposing && (foregroundPen != null)) {
+        		foregroundPen.Dispose();
         	}
 
         	base.Dispose(disposing);
@@ -66,6 +69,9 @@ namespace trmanage {
 		}
 
 		protected override void OnForeColorChanged(EventArgs e) {
+			if (this.foregroundPen != null) {
+				this.foregroundPen.Dispose();
+			}
 			this.foregroundPen = new Pen(this.ForeColor);
 
 			base.OnForeColorChanged(e);

@@ -9,7 +9,7 @@ namespace trmanage
     public struct SHFILEINFO
     {
         public IntPtr hIcon;
-        public IntPtr iIcon;
+        public int iIcon;
         public uint dwAttributes;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
         public string szDisplayName;

@@ -2,8 +2,10 @@ using System;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
 using trmanage;
 using Xunit;
 
@@ -182,6 +184,51 @@ namespace trmanage.Tests
             }
             File.Delete(image);
             File.Delete(empty);
+        }
+
+        static void Click(FormMain form, string button)
+        {
+            ((ToolStripItem)typeof(FormMain).GetField(button, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).PerformClick();
+        }
+
+        /// <summary>
+        /// Синхронизация from the main window: a recording the device cannot send yet stays out of
+        /// the PC log, so that the next sync fetches it.
+        /// </summary>
+        [Fact]
+        public void SyncFetchesARecordingTheDeviceCouldNotSendBefore()
+        {
+            string pc = Path.Combine(Path.GetTempPath(), "trm-pc-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(pc);
+            trmanage.Properties.Settings.Default.SaveToPC = true;
+            trmanage.Properties.Settings.Default.PCFolder = pc;
+            using (Simulator sim = Simulator.Start())
+            {
+                REC8CDCInterface cdc = sim.Connect();
+                sim.Control("call 1 in 1");
+                Thread.Sleep(1100);
+                sim.Control("end 1");
+                string path = cdc.GetAndClearHistory()[0].path;
+                cdc.Disconnect();
+                string card = Path.Combine(sim.Card, "RECORDER", path);
+                File.Move(card, card + ".away");
+                using (FormMain form = new FormMain())
+                {
+                    form.Show();
+                    Click(form, "tsConnect");
+                    Click(form, "tsSync");
+                    Assert.False(File.Exists(Path.Combine(pc, path)));
+                    File.Move(card + ".away", card);
+                    Click(form, "tsSync");
+                    Assert.Equal(File.ReadAllBytes(card), File.ReadAllBytes(Path.Combine(pc, path)));
+                    Click(form, "tsConnect");
+                }
+            }
+            REC8Log log = new REC8Log();
+            Assert.True(log.ParseLogFile(Path.Combine(pc, "LOG.HTM")));
+            Assert.Equal(1, log.Count);
+            trmanage.Properties.Settings.Default.Reload();
+            Directory.Delete(pc, true);
         }
 
         [Fact]

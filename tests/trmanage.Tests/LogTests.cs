@@ -46,19 +46,27 @@ namespace trmanage.Tests
         }
 
         [Fact]
-        public void ShortRowsAndImpossibleDatesAreKept()
+        public void ShortRowsTwoDigitYearsAndImpossibleDatesAreKept()
         {
             string path = Path.GetTempFileName();
             File.WriteAllText(path, "<TABLE><TR><TD>L3</TD><TD>Вх</TD><TD>31.02.2026 10:00:00</TD>" +
-                "<TD></TD><TD>777</TD><TD></TD><TD></TD></TR></TABLE>", Encoding.GetEncoding(1251));
+                "<TD></TD><TD>777</TD><TD></TD><TD></TD></TR>" +
+                "<TR><TD>L4</TD><TD>Исх</TD><TD>05.03.26 10:00:00</TD><TD></TD><TD>1</TD><TD></TD><TD></TD></TR></TABLE>",
+                Encoding.GetEncoding(1251));
             REC8Log log = new REC8Log();
             Assert.True(log.ParseLogFile(path));
-            Assert.Equal(1, log.Count);
-            Assert.True(log[0].incoming);
-            Assert.Equal(DateTime.MinValue, log[0].start);
-            Assert.Equal(TimeSpan.Zero, log[0].duration);
-            Assert.Equal("777", log[0].digits);
-            Assert.Equal("", log[0].path);
+            Assert.Equal(2, log.Count);
+            Assert.Equal(new DateTime(2026, 3, 5, 10, 0, 0), log[0].start);
+            Assert.True(log[1].incoming);
+            Assert.Equal(DateTime.MinValue, log[1].start);
+            Assert.Equal(TimeSpan.Zero, log[1].duration);
+            Assert.Equal("777", log[1].digits);
+            Assert.Equal("", log[1].path);
+            // Rows without a file are stored with an empty link and read back.
+            log.StoreLogFile(path);
+            Assert.True(log.ParseLogFile(path));
+            Assert.Equal(new[] { "L4", "L3" }, Ids(log));
+            Assert.Equal(DateTime.MinValue, log[1].start);
             File.Delete(path);
             Assert.False(log.ParseLogFile(path));
             Assert.Equal(0, log.Count);

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
@@ -68,6 +69,14 @@ namespace trmanage.Tests
                     WaitFor(() => player.PlaybackState == PlaybackState.Stopped, 5000);
                     Assert.Equal(PlaybackState.Stopped, player.PlaybackState);
                     Assert.InRange(sw.ElapsedMilliseconds, 1300, 2100);
+                    // The level trace, 100 px high, marks its yellow zone, -6 dB, at half its
+                    // height: 26 px from the top.
+                    Control trace = player.Controls[0];
+                    using (Bitmap shot = new Bitmap(trace.Width, trace.Height))
+                    {
+                        trace.DrawToBitmap(shot, trace.ClientRectangle);
+                        Assert.Equal(Color.Gray.ToArgb(), shot.GetPixel(2, 26).ToArgb());
+                    }
                     player.FileName = null;
                 }
             }
