@@ -1013,9 +1013,9 @@ namespace trmanage
             REC8Settings s = new REC8Settings();
             // True without a Program-mode connection or when its password was rejected. Only PC
             // settings are edited then.
-            bool DevicePasswordLevel1 = cdc.DeviceMode != REC8DeviceMode.Program || 
+            bool PCSettingsOnly = cdc.DeviceMode != REC8DeviceMode.Program || 
                 (cdc.DeviceMode == REC8DeviceMode.Program && cdc.PasswordLevel == REC8PasswordLevel.Bad);
-            if (DevicePasswordLevel1)
+            if (PCSettingsOnly)
             {
                 formSettings.tabControl1.TabPages.Remove(formSettings.pageLines);
                 formSettings.tabControl1.TabPages.Remove(formSettings.pageAUXMIC);
@@ -1034,7 +1034,7 @@ namespace trmanage
                 formSettings.btnPCFolder.Enabled = Properties.Settings.Default.SaveToPC;
                 formSettings.cbSync.Enabled = Properties.Settings.Default.SaveToPC;
 
-                if (!DevicePasswordLevel1)
+                if (!PCSettingsOnly)
                 {
                     s = cdc.GetSettings();
                     formSettings.chkAGC.Checked = s.agc == REC8AGCSetting.On;
@@ -1156,7 +1156,7 @@ namespace trmanage
    
                     // s still holds everything read from the device, so fields not shown in the
                     // dialog go back unchanged.
-                    if (!DevicePasswordLevel1)
+                    if (!PCSettingsOnly)
                     {
                         //Сохраняем параметры устройства
                         s.sn = formSettings.textSN.Text;
