@@ -10,7 +10,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Threading;
 using System.IO;
-using System.Runtime.CompilerServices;
 
 
 using NAudio.Wave;

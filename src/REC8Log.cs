@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.IO;
-using Microsoft.Win32.SafeHandles;
 
 namespace trmanage
 {
