@@ -181,7 +181,7 @@ namespace trmanage
                 lblDeviceTime.Visible = false;
                 splitContainer1.Visible = true;
                 splitContainer1.Panel1Collapsed = true;
-                if (!(tabLog.TabPages.IndexOf(pageDevice) < 0)) tabLog.TabPages.Remove(pageDevice);
+                if (tabLog.TabPages.IndexOf(pageDevice) >= 0) tabLog.TabPages.Remove(pageDevice);
                 if (Properties.Settings.Default.SaveToPC)
                 {
                     if (tabLog.TabPages.IndexOf(pagePC) < 0) tabLog.TabPages.Add(pagePC);
@@ -208,7 +208,7 @@ namespace trmanage
                 else
                 {
                     tsMountSD.Checked = false;
-                    if (!(tabLog.TabPages.IndexOf(pageSD) < 0)) tabLog.TabPages.Remove(pageSD);
+                    if (tabLog.TabPages.IndexOf(pageSD) >= 0) tabLog.TabPages.Remove(pageSD);
                     menuSync.Enabled = false;
                     tsSync.Enabled = false;
                     menuSync.ToolTipText = "";
@@ -231,7 +231,7 @@ namespace trmanage
             {
                 splitContainer1.Visible = true;
                 splitContainer1.Panel1Collapsed = false;
-                if (!(tabLog.TabPages.IndexOf(pageSD) < 0)) tabLog.TabPages.Remove(pageSD);
+                if (tabLog.TabPages.IndexOf(pageSD) >= 0) tabLog.TabPages.Remove(pageSD);
                 // Connecting drops an opened card, and card mounting stays disabled while
                 // connected.
                 SDMounted = false;
@@ -292,11 +292,11 @@ namespace trmanage
                             runtimeInfo.free_clusters * 100L / runtimeInfo.total_clusters, 
                             logDevice.Count);
                         // Bytes are clusters × sectors per cluster × 512 per sector. Example: 4000
-                        // × 64 × 512 = 131,072,000. The Int64 casts come before the multiply so
+                        // × 64 × 512 = 131,072,000. The Int64 cast comes before the multiply so
                         // the product cannot overflow int.
                         lblSDState.ToolTipText = string.Format("Всего: {0:N0} байт\r\nСвободно: {1:N0} байт",
-                            (Int64)runtimeInfo.total_clusters * (Int64)runtimeInfo.sectors_per_cluster * 512,
-                            (Int64)runtimeInfo.free_clusters * (Int64)runtimeInfo.sectors_per_cluster * 512);
+                            (Int64)runtimeInfo.total_clusters * runtimeInfo.sectors_per_cluster * 512,
+                            (Int64)runtimeInfo.free_clusters * runtimeInfo.sectors_per_cluster * 512);
                         break;
                     case REC8SDState.Busy:
                         lblSDState.Text = "SD карта: инициализация...";
@@ -339,7 +339,7 @@ namespace trmanage
                 }
                 else
                 {
-                    if (!(tabLog.TabPages.IndexOf(pageDevice) < 0)) tabLog.TabPages.Remove(pageDevice);
+                    if (tabLog.TabPages.IndexOf(pageDevice) >= 0) tabLog.TabPages.Remove(pageDevice);
                 }
                 int start = runtimeInfo.board1 ? 0 : 4;
                 int end = (runtimeInfo.board1 ? 4 : 0) + (runtimeInfo.board2 ? 4 : 0);
@@ -853,7 +853,7 @@ namespace trmanage
         {
             for(int i = 0; i < MonitorItems.Length; i++)
             {
-                if (MonitorItems[i] == sender || MonitorItems[i] == sender)
+                if (MonitorItems[i] == sender)
                 {
                     EnableMonitor(i + 1);
                     break;
@@ -869,8 +869,6 @@ namespace trmanage
         private void GetLogVirtualItem(REC8Log log, ListView lv, RetrieveVirtualItemEventArgs e)
         {
             lv.VirtualListSize = log.Count;
-            ListViewItem item;
-
             if (e.ItemIndex < log.Count)
             {
                 string[] entries = new string[7];
@@ -885,8 +883,7 @@ namespace trmanage
                 entries[4] = log[e.ItemIndex].digits;
                 entries[5] = log[e.ItemIndex].name;
                 entries[6] = log[e.ItemIndex].size.ToString();
-                item = new ListViewItem(entries);
-                e.Item = item;
+                e.Item = new ListViewItem(entries);
             }
             else
             {
@@ -898,8 +895,7 @@ namespace trmanage
                 entries[4] = "?";
                 entries[5] = "?";
                 entries[6] = "?";
-                item = new ListViewItem(entries);
-                e.Item = item;
+                e.Item = new ListViewItem(entries);
             }
         }
 
@@ -1752,9 +1748,8 @@ namespace trmanage
         private void bgwSync_DoWork(object sender, DoWorkEventArgs e)
         {
             REC8Log source = new REC8Log((REC8Log)e.Argument);
-            // Checked against the original argument with reference equality; the casts keep any ==
-            // overload on REC8Log out of it.
-            bool fromSD = (object)e.Argument == (object)logSD;
+            // Checked against the original argument by reference.
+            bool fromSD = e.Argument == logSD;
             // One 1 MiB buffer is reused for every file copied from the card.
             byte[] buf = new byte[1048576]; //Буфер 1M
 
@@ -1869,7 +1864,7 @@ namespace trmanage
             SyncProgress sp = (SyncProgress)e.UserState;
             formProgress.AuxProgress = e.ProgressPercentage;
             // Overall progress comes from the file index; AuxProgress shows the current file.
-            formProgress.Progress = (int)(100.0 * ((double)sp.count / (double)sp.total));
+            formProgress.Progress = (int)(100.0 * ((double)sp.count / sp.total));
             formProgress.Desc = 
                 String.Format("Загрузка файла {0} ({1}/{2})", sp.name, sp.count, sp.total);
         }
@@ -1892,8 +1887,6 @@ namespace trmanage
             SDMounted = false;
             SHFILEINFO shinfo_sml = new SHFILEINFO();
             SHFILEINFO shinfo_lrg = new SHFILEINFO();
-            IntPtr hsml;
-            IntPtr hlrg;
             // Drives that are not ready are excluded; reading their properties throws.
             List<DriveInfo> SDCards = DriveInfo.GetDrives().Where(d => d.DriveType == DriveType.Removable && d.IsReady).ToList();
             formSDDriveSelect.lvDrives.Items.Clear();
@@ -1902,10 +1895,10 @@ namespace trmanage
             for (int i = 0; i < SDCards.Count; i++ )
             {
                 DriveInfo d = SDCards[i];
-                hsml = Win32.SHGetFileInfo(d.Name, 0, ref shinfo_sml, (uint)Marshal.SizeOf(shinfo_sml),
+                Win32.SHGetFileInfo(d.Name, 0, ref shinfo_sml, (uint)Marshal.SizeOf(shinfo_sml),
                     Win32.SHGFI_ICON | Win32.SHGFI_SMALLICON);
                 Icon sml = Icon.FromHandle(shinfo_sml.hIcon);
-                hlrg = Win32.SHGetFileInfo(d.Name, 0, ref shinfo_lrg, (uint)Marshal.SizeOf(shinfo_lrg),
+                Win32.SHGetFileInfo(d.Name, 0, ref shinfo_lrg, (uint)Marshal.SizeOf(shinfo_lrg),
                     Win32.SHGFI_ICON | Win32.SHGFI_LARGEICON);
                 Icon lrg = Icon.FromHandle(shinfo_lrg.hIcon);
                 formSDDriveSelect.lvDrives.SmallImageList.Images.Add(sml);

@@ -320,12 +320,10 @@ namespace trmanage
 @"<TD>\s*</TD>\s*<TD>\s*(?<digits>[\d\*#ABCD\?]*)\s*</TD>\s*<TD>\s*</TD>\s*<TD>\s*</TD>\s*</TR>)"
                 , RegexOptions.IgnoreCase);
             Match m = r.Match(s);
-            entries.Clear();
 
             for (; m.Success; m = m.NextMatch())
             {
-                REC8LogEntry entry;
-                entry = new REC8LogEntry();
+                REC8LogEntry entry = new REC8LogEntry();
 
                 entry.id = m.Groups["id"].Value;
                 entry.incoming = m.Groups["direction"].Value == "Вх";
